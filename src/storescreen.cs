@@ -28,15 +28,15 @@ public class storescreen : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Opens the store on the sniper panel and hides the others; the shotgun buy button is hidden
-	/// once "shotgun" is saved as 1.
+	/// Opens the store on the shotgun panel, the first in the order, and hides the others; the
+	/// shotgun buy button is hidden once "shotgun" is saved as 1.
 	/// </summary>
 	public void storedd(){
-		sniper.SetActive (true);
+		sniper.SetActive (false);
 		m4.SetActive (false);
 		ak47.SetActive (false);
 		storescreened.SetActive (true);
-		shotgun.SetActive (false);
+		shotgun.SetActive (true);
 		if(PlayerPrefs.GetInt("shotgun") == 1 ){
 			buyyshotgun.SetActive(false);
 		}
