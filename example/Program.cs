@@ -81,11 +81,15 @@ public static class Program
                 break;
             default:
                 string[] call = words[0].Split('.');
-                Component script = Find(call[0]);
-                MethodInfo method = script.GetType().GetMethod(call[call.Length - 1]);
-                if (call.Length != 2 || method == null)
+                if (call.Length != 2)
                 {
-                    throw new ArgumentException("no such command or method");
+                    throw new ArgumentException("no such command");
+                }
+                Component script = Find(call[0]);
+                MethodInfo method = script.GetType().GetMethod(call[1]);
+                if (method == null)
+                {
+                    throw new ArgumentException(call[0] + " has no public method " + call[1]);
                 }
                 method.Invoke(script, method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType)).ToArray());
                 break;
