@@ -55,14 +55,21 @@ public class WeaponList : MonoBehaviour
     }
 
     /// <summary>
-    /// Each purchase method follows one pattern. When "totalpoints" covers the price, it hides the
-    /// purchase panel, shows that gun's proceed button and deducts the price. Otherwise it hides
-    /// the no-coins message after three seconds. In both cases it then shows only that gun.
+    /// Each purchase method follows one pattern. A gun the store's key ("sniper", "m4", "ak47",
+    /// "shotgun") saves as owned hides the purchase panel and shows that gun's proceed button at no
+    /// cost. Else, when "totalpoints" covers the price, it does the same, saves the gun as owned
+    /// and deducts the price. Otherwise it hides the no-coins message after three seconds. In all
+    /// cases it then shows only that gun.
     /// Example: 1800 points buys this gun and leaves 1300.
     /// </summary>
     public void Dragonouv()
     {
-        if (PlayerPrefs.GetInt("totalpoints") >= 500)
+        if (PlayerPrefs.GetInt("sniper") == 1)
+        {
+            this.purches.SetActive(false);
+            this.proceedwithSniper.SetActive(true);
+        }
+        else if (PlayerPrefs.GetInt("totalpoints") >= 500)
         {
             this.purches.SetActive(false);
             this.proceedwithSniper.SetActive(true);
@@ -86,11 +93,16 @@ public class WeaponList : MonoBehaviour
 
     public void TKIV()
     {
-        if (PlayerPrefs.GetInt("totalpoints") >= 1500)
+        if (PlayerPrefs.GetInt("m4") == 1)
         {
             this.purches.SetActive(false);
             this.proceedwithtkiv.SetActive(true);
-            PlayerPrefs.SetInt("sniper", 1);
+        }
+        else if (PlayerPrefs.GetInt("totalpoints") >= 1500)
+        {
+            this.purches.SetActive(false);
+            this.proceedwithtkiv.SetActive(true);
+            PlayerPrefs.SetInt("m4", 1);
             PlayerPrefs.SetInt("totalpoints", PlayerPrefs.GetInt("totalpoints") - 1500);
         }
         else
@@ -106,11 +118,16 @@ public class WeaponList : MonoBehaviour
 
     public void AK()
     {
-        if (PlayerPrefs.GetInt("totalpoints") >= 2500)
+        if (PlayerPrefs.GetInt("ak47") == 1)
         {
             this.purches.SetActive(false);
             this.proceedwithAK.SetActive(true);
-            PlayerPrefs.SetInt("sniper", 1);
+        }
+        else if (PlayerPrefs.GetInt("totalpoints") >= 2500)
+        {
+            this.purches.SetActive(false);
+            this.proceedwithAK.SetActive(true);
+            PlayerPrefs.SetInt("ak47", 1);
             PlayerPrefs.SetInt("totalpoints", PlayerPrefs.GetInt("totalpoints") - 2500);
         }
         else
@@ -126,11 +143,16 @@ public class WeaponList : MonoBehaviour
 
     public void Shotgun()
     {
-        if (PlayerPrefs.GetInt("totalpoints") >= 3500)
+        if (PlayerPrefs.GetInt("shotgun") == 1)
         {
             this.purches.SetActive(false);
             this.proceedwithShotgun.SetActive(true);
-            PlayerPrefs.SetInt("sniper", 1);
+        }
+        else if (PlayerPrefs.GetInt("totalpoints") >= 3500)
+        {
+            this.purches.SetActive(false);
+            this.proceedwithShotgun.SetActive(true);
+            PlayerPrefs.SetInt("shotgun", 1);
             PlayerPrefs.SetInt("totalpoints", PlayerPrefs.GetInt("totalpoints") - 3500);
         }
         else

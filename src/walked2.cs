@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Background walker that ping-pongs between pos1 and pos2 and turns when crossing the z limits.
+/// Background walker that ping-pongs along x between pos1 and pos2 and turns near the ends of its
+/// walk, x 94 to 116.65.
 /// </summary>
 public class walked2 : MonoBehaviour {
 	public Animation anim;
@@ -61,14 +62,14 @@ public class walked2 : MonoBehaviour {
 		
 		
 		
-		if(transform.position.z >= 253 && rotate == false){
+		if(transform.position.x >= 113 && rotate == false){
 			
 			trans();
 			rotate = true;	
 			
 		}
 		
-		if(transform.position.z <= 227 && rotated == false){
+		if(transform.position.x <= 97 && rotated == false){
 			
 			trnsd();
 			rotated = true;	

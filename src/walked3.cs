@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Same walker as walked2 but moving toward negative x, with mirrored turn angles.
+/// Same walker as walked2 but moving toward negative x, from x 127 to 109.8, with mirrored turn
+/// angles and limits.
 /// </summary>
 public class walked3 : MonoBehaviour {
 	public Animation anim;
@@ -59,14 +60,14 @@ public class walked3 : MonoBehaviour {
 		
 		
 		
-		if(transform.position.z >= 253 && rotate == false){
+		if(transform.position.x <= 113 && rotate == false){
 			
 			trans();
 			rotate = true;	
 			
 		}
 		
-		if(transform.position.z <= 227 && rotated == false){
+		if(transform.position.x >= 124 && rotated == false){
 			
 			trnsd();
 			rotated = true;	

@@ -201,6 +201,7 @@ public class JobTests
         Action[] buys = { list.Dragonouv, list.TKIV, list.AK, list.Shotgun };
         GameObject[] proceeds = { list.proceedwithSniper, list.proceedwithtkiv, list.proceedwithAK, list.proceedwithShotgun };
         int[] prices = { 500, 1500, 2500, 3500 };
+        string[] keys = { "sniper", "m4", "ak47", "shotgun" };
         for (int i = 0; i < buys.Length; i++)
         {
             list.purches.SetActive(true);
@@ -209,6 +210,13 @@ public class JobTests
             Assert.True(proceeds[i].activeSelf && !list.purches.activeSelf);
             Assert.Equal(7, PlayerPrefs.GetInt("totalpoints"));
             Assert.Equal(guns[i].name, Shown(guns));
+            Assert.Equal(1, PlayerPrefs.GetInt(keys[i]));
+            // An owned gun is not charged again.
+            list.purches.SetActive(true);
+            PlayerPrefs.SetInt("totalpoints", prices[i]);
+            buys[i]();
+            Assert.True(proceeds[i].activeSelf && !list.purches.activeSelf);
+            Assert.Equal(prices[i], PlayerPrefs.GetInt("totalpoints"));
         }
         list.nomorecoins.SetActive(true);
         list.Pistol();
@@ -329,6 +337,13 @@ public class JobTests
         Assert.Equal(30f, zoom.sliderVAlues.minValue);
         Assert.Equal(40f, zoom.sliderVAlues.maxValue);
         Assert.Equal(zoom.sliderVAlues.value, weapon.zoomFOV);
+        // Moving the slider down and back up keeps the range.
+        zoom.sliderVAlues.value = 32f;
+        Engine.RunFrame(0.1f);
+        zoom.sliderVAlues.value = 38f;
+        Engine.RunFrame(0.1f);
+        Assert.Equal(38f, weapon.zoomFOV);
+        Assert.Equal(30f, zoom.sliderVAlues.minValue);
     }
 
     [Fact]
@@ -354,23 +369,26 @@ public class JobTests
         Transform[] walkers = { walker2.transform, walker3.transform };
         Action[] stops = { walker2.waked, walker3.waked };
         // Each walks 2.5% of the way from its first point to its second: 906 and 687 units.
-        float[][] limits = { new[] { 94f, 116.66f, -14f, 102f }, new[] { 109.82f, 127f, -20f, 277f } };
+        // A leg takes 0.5 s; each faces its second point leaving the first and turns back at the far end.
+        float[][] limits = { new[] { 94f, 116.66f, -14f, 102f, 270f }, new[] { 109.82f, 127f, -20f, 277f, 100f } };
         for (int w = 0; w < walkers.Length; w++)
         {
-            float[] steps = new float[6];
+            float[] steps = new float[50];
+            float[] headings = new float[50];
             for (int i = 0; i < steps.Length; i++)
             {
-                Engine.RunFrame(0.1f);
+                Engine.RunFrame(0.02f);
                 steps[i] = walkers[w].position.x;
+                headings[i] = walkers[w].localEulerAngles.y;
                 Assert.InRange(steps[i], limits[w][0], limits[w][1]);
                 Assert.Equal(limits[w][2], walkers[w].position.z);
             }
             Assert.True(steps.Distinct().Count() > 2);
-            Assert.Equal(limits[w][3], walkers[w].localEulerAngles.y);
+            Assert.True(headings.Contains(limits[w][3]) && headings.Contains(limits[w][4]));
             Assert.Equal("walk", walkers[w].GetComponent<Animation>().playing);
             stops[w]();
             Wait(0.3f);
-            Assert.Equal(steps[5], walkers[w].position.x);
+            Assert.Equal(steps[49], walkers[w].position.x);
         }
     }
 
