@@ -26,13 +26,13 @@ public class mainmenu : MonoBehaviour
 	public float screenHeight = 800f;
 
 	/// <summary>
-	/// Resets time to normal speed if a previous scene left it scaled. A sleepTimeout of -1 keeps
-	/// the screen from dimming.
+	/// Resets time to normal speed if a previous scene left it scaled, and keeps the screen from
+	/// dimming.
 	/// </summary>
 	private void Start()
 	{
 		Time.timeScale = 1f;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	private void Update()
