@@ -82,7 +82,7 @@ public class WeaponList : MonoBehaviour
         {
             // Invoke looks up HideMessage by name, so renaming that method quietly stops the
             // timer.
-            base.Invoke("HideMessage", 3f);
+            Invoke("HideMessage", 3f);
         }
         this.sniper.SetActive(true);
         this.ak.SetActive(false);
@@ -107,7 +107,7 @@ public class WeaponList : MonoBehaviour
         }
         else
         {
-            base.Invoke("HideMessage", 3f);
+            Invoke("HideMessage", 3f);
         }
         this.sniper.SetActive(false);
         this.ak.SetActive(false);
@@ -132,7 +132,7 @@ public class WeaponList : MonoBehaviour
         }
         else
         {
-            base.Invoke("HideMessage", 3f);
+            Invoke("HideMessage", 3f);
         }
         this.sniper.SetActive(false);
         this.ak.SetActive(true);
@@ -157,7 +157,7 @@ public class WeaponList : MonoBehaviour
         }
         else
         {
-            base.Invoke("HideMessage", 3f);
+            Invoke("HideMessage", 3f);
         }
         this.sniper.SetActive(false);
         this.ak.SetActive(false);
